@@ -1,6 +1,4 @@
 using System;
-using Saitek.Branding.Mainstream.Resources;
-using Saitek.Branding.Mainstream.Views;
 
 namespace RAT1.Models
 {

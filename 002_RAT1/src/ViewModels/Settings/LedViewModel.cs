@@ -2,9 +2,7 @@ using System;
 using System.Windows;
 
 using Saitek.Branding.Mainstream.Models.Device;
-using Saitek.Branding.Mainstream.Resources;
 using Saitek.Branding.Mainstream.Services.Settings;
-using Saitek.Branding.Mainstream.Views;
 using Saitek.WPF_ControlLib.MVVM;
 
 

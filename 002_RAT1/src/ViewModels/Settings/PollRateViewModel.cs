@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Saitek.Branding.Mainstream.Resources;
 using Saitek.Branding.Mainstream.Services.Settings;
-using Saitek.Branding.Mainstream.Views;
 using Saitek.WPF_ControlLib.MVVM;
-using Saitek.Devices.Sensors.PollRate;
+using static Saitek.Devices.Sensors.PollRate;
 using RAT1.Models.Settings;
 
 namespace RAT1.ViewModels.Settings

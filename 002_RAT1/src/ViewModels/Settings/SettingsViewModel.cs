@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Diagnostics;
 
-using Saitek.Branding.Mainstream.Views;
 using Saitek.Branding.Mainstream.Services.Settings;
 using Saitek.WPF_ControlLib.MVVM;
 

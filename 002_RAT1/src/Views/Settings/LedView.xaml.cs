@@ -1,6 +1,5 @@
 using System.Windows;
 using Zalvazo.CustomArgs;
-using Zalvazo.Interfaces;
 using Zalvazo.ProfileEvents;
 
 namespace RAT1.Views.Settings

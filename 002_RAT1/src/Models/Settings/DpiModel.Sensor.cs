@@ -1,0 +1,9 @@
+using Saitek.Devices.Sensors;
+
+namespace RAT1.Models.Settings
+{
+    public partial class DpiModel
+    {
+        public ISensor Sensor { get; private set; }
+    }
+}
