@@ -1,5 +1,6 @@
 // Stand-in for the firmware transfer to the mouse over USB, which is not here: it reports the
 // states a real transfer goes through and sends the image in blocks to no device.
+using System;
 using System.ComponentModel;
 
 namespace Saitek.Devices.FirmwareUpdate.I3000
@@ -49,7 +50,7 @@ namespace Saitek.Devices.FirmwareUpdate.I3000
                 worker.ReportProgress(0, State.WaitingForDfuDevice);
                 for (int sent = 0; sent < m_image.Length; sent += BlockSize)
                 {
-                    worker.ReportProgress((sent + BlockSize < m_image.Length ? sent + BlockSize : m_image.Length) * 100 / m_image.Length, State.UpdatingFirmware);
+                    worker.ReportProgress(Math.Min(sent + BlockSize, m_image.Length) * 100 / m_image.Length, State.UpdatingFirmware);
                 }
                 worker.ReportProgress(100, State.Finished);
             };
