@@ -22,7 +22,7 @@ namespace I3000SDK
             // of the same name are overwritten.
             try
             {              
-                bool is64bit = Is64BitReg();             
+                bool is64bit = Environment.Is64BitProcess;             
                 System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
                 string[] list = asm.GetManifestResourceNames();
 
@@ -71,15 +71,17 @@ namespace I3000SDK
         {
             bool result = false;
 
-            if (GetValue(HKLM_OpenKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0", false), "Identifier", out object value, out RegistryValueKind valueType) &&
-                valueType == RegistryValueKind.String)
+            using (RegistryKey key = HKLM_OpenKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0", false))
             {
-                if (value is String id)
+                if (GetValue(key, "Identifier", out object value, out RegistryValueKind valueType) &&
+                    valueType == RegistryValueKind.String)
                 {
-                    // Any processor identifier without "86" counts as 64-bit, so an identifier
-                    // that contains it, or a missing key or non-string value, selects the 32bit
-                    // files.
-                    result = id.Contains("86") == false;
+                    if (value is String id)
+                    {
+                        // Any processor identifier without "86" counts as 64-bit, so an identifier
+                        // that contains it, or a missing key or non-string value, counts as 32-bit.
+                        result = id.Contains("86") == false;
+                    }
                 }
             }
 
