@@ -20,25 +20,25 @@ namespace RAT1.ViewModels.Settings
         // settings variables
         private ISettingsAccess m_access;
 
-        private Controller.DeviceColour s_colour;
-        private UInt16 s_pid;
+        private Controller.DeviceColour m_colour;
+        private UInt16 m_pid;
 
         //Properties
         public UInt16 Pid
         {
-            get { return s_pid; }
+            get { return m_pid; }
             set
             {
-                s_pid = value;
+                m_pid = value;
                 OnPropertyChanged("Pid");
             }
         }
         public Controller.DeviceColour Colour
         {
-            get { return s_colour; }
+            get { return m_colour; }
             set
             {
-                s_colour = value;
+                m_colour = value;
                 OnPropertyChanged("Colour");
             }
         }
