@@ -14,15 +14,15 @@ namespace RAT1.Converters
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
 
-            UInt16 BitCheck;
+            UInt16 expectedPid;
             object result = DependencyProperty.UnsetValue;
 
             try
             {
                 //Check we are the correct pid
-                BitCheck = (UInt16)new UInt16Converter().ConvertFromString((string)parameter);
-                UInt16 pid_check = (UInt16)value;
-                if (BitCheck == pid_check)
+                expectedPid = (UInt16)new UInt16Converter().ConvertFromString((string)parameter);
+                UInt16 pid = (UInt16)value;
+                if (expectedPid == pid)
                 {
                     result = Visibility.Visible;
                 }
