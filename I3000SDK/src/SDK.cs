@@ -91,8 +91,7 @@ namespace I3000SDK
         private static RegistryKey HKLM_OpenKey(string key, bool writable)
         {
             key = key.Trim('\\');
-            string keyPath = key;
-            return writable ? Registry.LocalMachine.CreateSubKey(keyPath) : Registry.LocalMachine.OpenSubKey(keyPath);
+            return writable ? Registry.LocalMachine.CreateSubKey(key) : Registry.LocalMachine.OpenSubKey(key);
         }
 
         private static bool GetValue(RegistryKey key, string name, out object value, out RegistryValueKind type)
