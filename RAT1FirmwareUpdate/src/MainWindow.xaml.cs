@@ -83,10 +83,8 @@ namespace RAT1
       //Add before you begin page to Tab as the first instance of a page.
       m_tabStart.AddPage(new BeforeYouBegin());
 
-      Eula eulaPage = new Eula();
-
       //Add EULA page to Tab.
-      m_tabStart.AddPage(eulaPage);
+      m_tabStart.AddPage(new Eula());
 
       //Example of handling a Next key press on this tab.
       m_tabStart.NextTab += new EventHandler<RoutedEventArgs>(Event_Next);
@@ -235,7 +233,7 @@ namespace RAT1
             return;
           }
 
-          //Text based messages recieved to update the UI
+          //Text based messages received to update the UI
           if (e.UserState is string)
           {
             // Text updates assume ProgressPercentage is 0 to 100, matching the Maximum of 100 set
